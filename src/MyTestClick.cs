@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Vuforia;
 using UnityEngine.UI;
 using cn.sharesdk.unity3d;
+using Image = UnityEngine.UI.Image;
 
 /// <summary>
 /// Button handler for the AR screen; SWOnClick branches on this GameObject's name, so one script

@@ -181,8 +181,7 @@ public class ZhuYeMian : MonoBehaviour {
 						Transform[] t = moxing [j - 1].GetComponentsInChildren<Transform> (true);
 					
 							foreach (Transform tr in t) {
-									
-			
+									tr.gameObject.SetActive(true);
 							}
 			
 						}
@@ -235,8 +234,7 @@ public class ZhuYeMian : MonoBehaviour {
 				Transform[] t = moxing [j - 1].GetComponentsInChildren<Transform> (true);
 				
 				foreach (Transform tr in t) {
-					
-					
+					tr.gameObject.SetActive(false);
 				}
 				
 			}
