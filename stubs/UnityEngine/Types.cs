@@ -300,13 +300,14 @@ namespace UnityEngine
     }
 
     /// <summary>Legacy animation: named clips that each play once for their length.</summary>
-    public class Animation : Behaviour
+    public class Animation : Behaviour, System.Collections.IEnumerable
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip;
 
         public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { name = newName, length = clip.length };
 
+        public System.Collections.IEnumerator GetEnumerator() => states.Values.GetEnumerator();
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
         public bool isPlaying => states.Values.Any(s => s.playing);
         public bool IsPlaying(string name) => this[name]?.playing == true;
