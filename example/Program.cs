@@ -96,7 +96,10 @@ static class Program
             case "quit": Engine.Quit = true; return;
             default: Say("unknown command " + verb); return;
         }
+        int loads = Engine.Loads;
         Engine.Frame();
+        // A scene loaded at the end of this frame starts on the next one.
+        if (Engine.Loads != loads) Engine.Frame();
     }
 
     static void Say(string text) => Console.WriteLine("(" + text + ")");
@@ -128,7 +131,8 @@ static class Program
         Renderer r => (r.enabled ? " enabled" : " disabled") + " material " + r.material + Texture(r.material?.mainTexture),
         Collider col => col.enabled ? " enabled" : " disabled",
         AudioSource a => " clip " + (a.clip ? a.clip.name : "none"),
-        Animation a => " playing " + string.Join(",", a.Cast<AnimationState>().Where(s => a.IsPlaying(s.name)).Select(s => s.name)),
+        Animation a => " playing " + string.Join(",", a.Cast<AnimationState>().Where(s => a.IsPlaying(s.name))
+            .Select(s => s.name + "@" + s.time.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture))),
         Camera cam => " fieldOfView " + cam.fieldOfView.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture),
         RawImage raw => " texture " + (raw.texture ? raw.texture.ToString() : "none"),
         Text text => " text " + text.text,
@@ -140,8 +144,9 @@ static class Program
         _ => "",
     };
 
-    /// <summary>A texture's size and the colours at the left and right ends of its middle row.</summary>
+    /// <summary>A texture's size and the colours at the ends of its middle row and middle column.</summary>
     static string Texture(Texture t) => t is Texture2D tex
         ? " texture " + tex + " left " + tex.GetPixel(0, tex.height / 2) + " right " + tex.GetPixel(tex.width - 1, tex.height / 2)
+            + " top " + tex.GetPixel(tex.width / 2, tex.height - 1) + " bottom " + tex.GetPixel(tex.width / 2, 0)
         : "";
 }

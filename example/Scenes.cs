@@ -155,8 +155,8 @@ static class Scenes
     /// <summary>The photo buttons of both AR scenes; wire sets the script's fields and picks its click.</summary>
     static void PhotoButtons<T>(GameObject ui, Func<T, Action> wire) where T : Component, new()
     {
-        foreach (var name in new[] { "Change", "Photo", "Save" }) Button(name, ui, wire);
-        foreach (var name in new[] { "PhotoClose", "ShareTexture" }) Button(name, ui, wire, false);
+        foreach (var name in new[] { "Change", "Photo", "Save", "ShareTexture" }) Button(name, ui, wire);
+        Button("PhotoClose", ui, wire, false);
     }
 
     static void Book()
@@ -202,7 +202,7 @@ static class Scenes
         };
         Button("Back", ui01, wireOne);
         PhotoButtons(ui01, wireOne);
-        var sence02Photo = new[] { "PhotoClose", "ShareTexture" }.Select(n => Buttons.Keys.Last(b => b && b.name == n)).ToArray();
+        var sence02Photo = new[] { Buttons.Keys.Last(b => b && b.name == "PhotoClose") };
         foreach (var o in ui01.GetComponentsInChildren<one>(true)) o.Sence02Photo = sence02Photo;
         uiManager.m_UIObjects = new[] { menu };
         uiManager.cam = main;
@@ -415,7 +415,7 @@ static class Scenes
             c.MyUrlTex = myUrlTex;
             return c.SWOnClick;
         });
-        var sence02Photo = new[] { "PhotoClose", "ShareTexture" }.Select(n => Buttons.Keys.Last(b => b && b.name == n)).ToArray();
+        var sence02Photo = new[] { Buttons.Keys.Last(b => b && b.name == "PhotoClose") };
         foreach (var c in ui.GetComponentsInChildren<MyTestClick>(true)) c.Sence02Photo = sence02Photo;
     }
 

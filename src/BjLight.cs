@@ -81,10 +81,9 @@ public class BjLight : MonoBehaviour
 		if(PlayerPrefs.HasKey("011")){}
 
 		else if(!PlayerPrefs.HasKey("011")){
-			// Key "012" is only reached in the final else, which is taken when "011" exists. So
-			// "012" is created only on a run where "011" already exists.
 			PlayerPrefs.SetInt("011", 0);
-		}else if(!PlayerPrefs.HasKey("012")){
+		}
+		if(!PlayerPrefs.HasKey("012")){
 			PlayerPrefs.SetInt("012", 0);
 		}	
 		if(PlayerPrefs.HasKey("013")){}

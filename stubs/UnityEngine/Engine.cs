@@ -17,6 +17,7 @@ namespace UnityEngine
         public static readonly List<string> Log = new List<string>();
         public static bool Quit;
         public static string SceneName;
+        public static int Loads;
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<Routine> Routines = new List<Routine>();
         internal static bool Building;
@@ -42,6 +43,7 @@ namespace UnityEngine
             foreach (var go in Objects.Where(o => !o.transform.root.gameObject.keep).ToArray()) go.Kill();
             Routines.RemoveAll(r => !r.owner);
             SceneName = scene.Key;
+            Loads++;
             int kept = Objects.Count;
             Building = true;
             try { scene.Value(); } finally { Building = false; }

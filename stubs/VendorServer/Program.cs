@@ -24,5 +24,5 @@ app.MapGet("/yanzheng/index.php", () => Results.Text("你输入的激活码不�
 app.MapGet("/yanzheng/update.php", (string version) => Results.Text(
     version == latest ? "this is the latest version" : "你不是最新版本，请升级", "text/plain; charset=utf-8"));
 
-Console.WriteLine("vendor stand-in, latest version " + latest);
+app.Lifetime.ApplicationStarted.Register(() => Console.WriteLine("vendor stand-in, latest version " + latest));
 app.Run();
