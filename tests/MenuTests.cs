@@ -38,6 +38,9 @@ public class MenuTests
         var newest = Run.Of("sence01", "look JhBJ\nlook Start", Vendor.Latest());
         Assert.Contains("JhBJ inactive", newest[1]);
         Assert.Contains("Start active", newest[2]);
+        var unanswered = Run.Of("sence01", "look JhBJ");
+        Assert.Contains("[WWW] error", unanswered[0]);
+        Assert.Contains("JhBJ inactive", unanswered[1]);
     }
 
     [Fact]
