@@ -16,9 +16,9 @@ namespace cn.sharesdk.unity3d
         WeChatSession = WeChat, WeChatTimeline = WeChatMoments, WeChatFav = WeChatFavorites
     }
 
-    public enum ContentType { Auto, Text, Image, News }
-    public enum ResponseState { Begin, Success, Fail, Cancel }
-    public enum MenuArrowDirection { Up, Down, Left, Right, Any }
+    public enum ContentType { Image = 2, News = 3 }
+    public enum ResponseState { Success, Fail, Cancel }
+    public enum MenuArrowDirection { Up }
 
     public delegate void ShareResultEvent(ResponseState state, PlatformType type, Hashtable shareInfo, Hashtable error, bool end);
 

@@ -21,7 +21,7 @@ namespace Vuforia
 
     public abstract class TrackableBehaviour : MonoBehaviour
     {
-        public enum Status { UNKNOWN, UNDEFINED, NOT_FOUND, DETECTED, TRACKED, EXTENDED_TRACKED }
+        public enum Status { UNKNOWN, NOT_FOUND, DETECTED, TRACKED, EXTENDED_TRACKED }
 
         readonly List<ITrackableEventHandler> handlers = new List<ITrackableEventHandler>();
         public Status CurrentStatus { get; private set; } = Status.NOT_FOUND;
@@ -74,7 +74,7 @@ namespace Vuforia
     /// <summary>The camera's picture: pixel bytes in the registered format, rows from the top.</summary>
     public class Image
     {
-        public enum PIXEL_FORMAT { UNKNOWN_FORMAT, RGB565, RGB888, GRAYSCALE, RGBA8888 }
+        public enum PIXEL_FORMAT { RGB888, GRAYSCALE }
 
         public int Width { get; internal set; }
         public int Height { get; internal set; }
@@ -103,7 +103,7 @@ namespace Vuforia
             CAMERA_DIRECTION_DEFAULT = 0, CAMERA_DIRECTION_BACK = 1, CAMERA_DIRECTION_FRONT = 2
         }
 
-        public enum FocusMode { FOCUS_MODE_NORMAL, FOCUS_MODE_TRIGGERAUTO, FOCUS_MODE_CONTINUOUSAUTO, FOCUS_MODE_INFINITY, FOCUS_MODE_MACRO }
+        public enum FocusMode { FOCUS_MODE_CONTINUOUSAUTO }
 
         public static CameraDevice Instance { get; } = new CameraDevice();
         /// <summary>Host: the PNG file the camera sees; none gives a black 640x480 picture.</summary>

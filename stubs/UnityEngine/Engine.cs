@@ -335,8 +335,6 @@ namespace UnityEngine
             return r;
         }
 
-        public void StopAllCoroutines() => Engine.Routines.RemoveAll(r => r.owner == this);
-
         public static void print(object message) => Debug.Log(message);
     }
 

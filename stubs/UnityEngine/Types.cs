@@ -33,7 +33,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         Vector3 euler;
-        public static Quaternion identity => new Quaternion();
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { euler = new Vector3(x, y, z) };
         public Vector3 eulerAngles => euler;
         public override string ToString() => euler.ToString();
@@ -55,7 +54,6 @@ namespace UnityEngine
     {
         public Transform transform;
         public Collider collider;
-        public float distance;
     }
 
     public struct Bounds
@@ -81,9 +79,9 @@ namespace UnityEngine
         public static float Clamp01(float f) => Math.Clamp(f, 0, 1);
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public struct Touch
@@ -194,7 +192,7 @@ namespace UnityEngine
                     far = Math.Min(far, Math.Max(t1, t2));
                     miss = near > far;
                 }
-                if (!miss && near < best) { best = near; hit = new RaycastHit { transform = c.transform, collider = c, distance = near }; }
+                if (!miss && near < best) { best = near; hit = new RaycastHit { transform = c.transform, collider = c }; }
             }
             return hit.collider != null;
         }
@@ -397,7 +395,6 @@ namespace UnityEngine
     {
         public string text { get; } = "";
         public string error { get; }
-        public bool isDone => true;
 
         public WWW(string url)
         {
