@@ -62,7 +62,7 @@ namespace UnityEngine
             var live = Behaviours().ToArray();
             foreach (var b in live) if (!b.started && b.Live) { b.started = true; b.Call("Start"); }
             foreach (var b in live) if (b.started && b.Live) b.Call("Update");
-            foreach (var a in Objects.ToArray().SelectMany(o => o.components.OfType<Animation>())) a.Tick(Time.deltaTime);
+            foreach (var a in Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Animation>()).ToArray()) a.Tick(Time.deltaTime);
             Resume(false);
             foreach (var b in live) if (b.started && b.Live) b.Call("OnGUI");
             PressedGui = null;
