@@ -153,10 +153,11 @@ static class Scenes
     }
 
     /// <summary>The photo buttons of both AR scenes; wire sets the script's fields and picks its click.</summary>
-    static void PhotoButtons<T>(GameObject ui, Func<T, Action> wire) where T : Component, new()
+    static void PhotoButtons<T>(GameObject ui, Func<T, Action> wire, Action<T, GameObject[]> photoPanel) where T : Component, new()
     {
-        foreach (var name in new[] { "Change", "Photo", "Save", "ShareTexture" }) Button(name, ui, wire);
-        Button("PhotoClose", ui, wire, false);
+        var scripts = new[] { "Change", "Photo", "Save", "ShareTexture" }.Select(name => Button(name, ui, wire)).ToList();
+        var photoClose = Button("PhotoClose", ui, wire, false);
+        foreach (var script in scripts.Append(photoClose)) photoPanel(script, new[] { photoClose.gameObject });
     }
 
     static void Book()
@@ -201,9 +202,7 @@ static class Scenes
             return o.Click;
         };
         Button("Back", ui01, wireOne);
-        PhotoButtons(ui01, wireOne);
-        var sence02Photo = new[] { Buttons.Keys.Last(b => b && b.name == "PhotoClose") };
-        foreach (var o in ui01.GetComponentsInChildren<one>(true)) o.Sence02Photo = sence02Photo;
+        PhotoButtons(ui01, wireOne, (o, photo) => o.Sence02Photo = photo);
         uiManager.m_UIObjects = new[] { menu };
         uiManager.cam = main;
         Buttons[Go("ShowUI", ui01)] = () => uiManager.ShowOrHideAllUI(true);
@@ -217,9 +216,9 @@ static class Scenes
             var s = Button<MySLiser>(name, ui01, m => m.OnClick);
             s.A01 = slider;
             s.timerLabel = label;
+            // Both buttons carry the counter for their clicks; it counts on the first one alone.
+            s.enabled = name == "001";
         }
-        // Both buttons carry the counter for their clicks; it counts on the first one alone.
-        Buttons.Keys.Last(b => b && b.name == "002").GetComponent<MySLiser>().enabled = false;
         Button<VideoTest>("Button", ui01, v => v.OnClick).TimesTest = Panels("TimesTest", 3, ui01);
 
         // Sounds
@@ -414,9 +413,7 @@ static class Scenes
             c.photoLogo = photoLogo;
             c.MyUrlTex = myUrlTex;
             return c.SWOnClick;
-        });
-        var sence02Photo = new[] { Buttons.Keys.Last(b => b && b.name == "PhotoClose") };
-        foreach (var c in ui.GetComponentsInChildren<MyTestClick>(true)) c.Sence02Photo = sence02Photo;
+        }, (c, photo) => c.Sence02Photo = photo);
     }
 
     static void Test()
