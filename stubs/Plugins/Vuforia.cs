@@ -134,9 +134,14 @@ namespace Vuforia
 
         public bool SetFrameFormat(Image.PIXEL_FORMAT format, bool enabled)
         {
-            if (!enabled) return formats.Remove(format) || true;
+            if (!enabled)
+            {
+                formats.Remove(format);
+                return true;
+            }
+            formats.Add(format);
             Engine.Write("[Camera] frame format " + format + " registered");
-            return formats.Add(format) || true;
+            return true;
         }
 
         /// <summary>The current picture in a registered format, else null.</summary>

@@ -41,7 +41,6 @@ namespace UnityEngine
             var scene = Scenes.FirstOrDefault(s => string.Equals(s.Key, name, StringComparison.OrdinalIgnoreCase));
             if (scene.Value == null) { Write("[Error] Scene '" + name + "' is not in the build list"); return; }
             foreach (var go in Objects.Where(o => !o.transform.root.gameObject.keep).ToArray()) go.Kill();
-            Routines.RemoveAll(r => !r.owner);
             SceneName = scene.Key;
             Loads++;
             int kept = Objects.Count;
