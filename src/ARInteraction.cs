@@ -335,7 +335,7 @@ public class ARInteraction : MonoBehaviour
                 jita.animation.Play("YueQi02");
                 StartCoroutine(yueqi06());
             }
-			else if (hit.transform.name == "bu ying cao" && !GameObject.Find("cang ying").animation.IsPlaying("Moren"))
+			else if (hit.transform.name == "bu ying cao" && MyGlos.CangyingInt == 0 && !GameObject.Find("cang ying").animation.IsPlaying("Moren"))
 			{
 				MyGlos.CangyingInt = 1;
 				AudioSource BKAudio = GameObject.Find("Main Camera").GetComponent<AudioSource>();

@@ -20,6 +20,7 @@ public class AnmitionMy : MonoBehaviour {
 		if (GUI.Button (new Rect(0,50,200,40),"01")) {
 
 				gui.animation.CrossFade ("PangXie02");
+				StopAllCoroutines ();
 				StartCoroutine(PangXie01());
 
 

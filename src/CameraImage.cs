@@ -43,12 +43,14 @@ public class CameraImage : MonoBehaviour, ITrackerEventHandler {
 		ImageData data = new ImageData();
 
 		Image cameraImage = CameraDevice.Instance.GetCameraImage(this.PixelFormat);
+		if (cameraImage == null) {
+			Debug.Log ("Image is null!");
+			return data;
+		}
 		Rect imageRect = new Rect(0.0f, 0.0f, (float)cameraImage.Width, (float)cameraImage.Height);
 		Texture2D texture = new Texture2D(cameraImage.Width, cameraImage.Height);
 		cameraImage.CopyToTexture(texture);
-		if (cameraImage == null) {
-			Debug.Log ("Image is null!");
-		}
+		Destroy(texture);
 		data.ExtractPixels(cameraImage);
 
 		if (data.Valid) {

@@ -111,6 +111,7 @@ public class MyTestClick: MonoBehaviour {
 				// The camera is re-initialised to the other direction before Start() below; Start
 				// is only called after Init succeeds for the target direction.
 				CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_DIRECTION_BACK);
+				CameraDevice.Instance.Deinit();
 				CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_DIRECTION_FRONT);
             }
 			else

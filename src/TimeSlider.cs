@@ -10,9 +10,9 @@ public class TimeSlider : MonoBehaviour {
     {      
         // Needs an active object named Slider with a Slider component. Otherwise this throws.
         Debug.LogError(GameObject.Find("Slider").GetComponent<Slider>().value);
-        for (int i = 0; i < 100; i++)
+        for (; time < 100; time++)
         {
-            GameObject.Find("Slider").GetComponent<Slider>().value = i / 100f;
+            GameObject.Find("Slider").GetComponent<Slider>().value = time / 100f;
         }   
     }
 

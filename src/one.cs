@@ -102,6 +102,7 @@ public class one : MonoBehaviour {
                 CameraDevice.Instance.Stop();
                 CameraDevice.Instance.Deinit();
                 CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_BACK);
+                CameraDevice.Instance.Deinit();
                 CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_FRONT);
             }
             else

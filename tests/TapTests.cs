@@ -87,11 +87,14 @@ public class TapTests
     [Fact]
     public void TapDuringASequenceOrOnAnUntrackedPageIsIgnored()
     {
-        var r = Tapping("tap pangxie\ntrack 003\ntap pangxie\ntap pangxie\nwait 2.1\ntap pangxie\ntrack 011\ntap fei ji\nwait 2.1\ntap fei ji");
+        var r = Tapping("tap pangxie\ntrack 003\ntap pangxie\ntap pangxie\nwait 2.1\ntap pangxie\ntrack 011\ntap fei ji\nwait 2.1\ntap fei ji\n"
+            + "lose 011\ntrack 005\ntap bu ying cao\nwait 0.5\ntap bu ying cao");
         Assert.DoesNotContain("Main Camera plays", r[2]);
         Assert.Contains("Main Camera plays", r[4]);
         Assert.DoesNotContain("Main Camera plays", r[5]);
         Assert.Contains("Main Camera plays", r[7]);
         Assert.DoesNotContain("Main Camera plays", r[11]);
+        Assert.Contains("Main Camera plays", r[14]);
+        Assert.DoesNotContain("Main Camera plays", r[16]);
     }
 }

@@ -110,18 +110,26 @@ namespace Vuforia
         public static string PictureFile;
 
         CameraDirection direction = CameraDirection.CAMERA_DEFAULT;
+        bool initialised = true;
         readonly HashSet<Image.PIXEL_FORMAT> formats = new HashSet<Image.PIXEL_FORMAT>();
 
         static string Name(CameraDirection d) => d == CameraDirection.CAMERA_BACK ? "back" : d == CameraDirection.CAMERA_FRONT ? "front" : "default";
 
+        /// <summary>The camera starts initialised; a camera still initialised refuses a second Init.</summary>
         public bool Init(CameraDirection cameraDirection)
         {
+            if (initialised)
+            {
+                Engine.Write("[Camera] init " + Name(cameraDirection) + " failed: already initialised");
+                return false;
+            }
+            initialised = true;
             direction = cameraDirection;
             Engine.Write("[Camera] init " + Name(cameraDirection));
             return true;
         }
 
-        public bool Deinit() { Engine.Write("[Camera] deinit"); return true; }
+        public bool Deinit() { initialised = false; Engine.Write("[Camera] deinit"); return true; }
         public bool Start() { Engine.Write("[Camera] start " + Name(direction)); return true; }
         public bool Stop() { Engine.Write("[Camera] stop"); return true; }
         public CameraDirection GetCameraDirection() => direction;

@@ -148,6 +148,9 @@ namespace UnityEngine
         public static Object FindObjectOfType(Type type) =>
             Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
 
+        /// <summary>Only textures are destroyed by the scripts: the object reads as null from then on.</summary>
+        public static void Destroy(Object o) { o.destroyed = true; }
+
         public static void DontDestroyOnLoad(Object o)
         {
             var go = o as GameObject ?? (o as Component)?.gameObject;
@@ -333,6 +336,8 @@ namespace UnityEngine
             r.Step();
             return r;
         }
+
+        public void StopAllCoroutines() => Engine.Routines.RemoveAll(r => r.owner == this);
 
         public static void print(object message) => Debug.Log(message);
     }
