@@ -19,16 +19,16 @@ public class CameraImage : MonoBehaviour, ITrackerEventHandler {
 		}else {
 			PixelFormat = Image.PIXEL_FORMAT.RGB888;
 		}
-		this.m_QcarBehaviour = VuforiaBehaviour.FindObjectOfType<VuforiaBehaviour>();
-		this.m_QcarBehaviour.RegisterTrackerEventHandler((ITrackerEventHandler)this);
+		m_QcarBehaviour = VuforiaBehaviour.FindObjectOfType<VuforiaBehaviour>();
+		m_QcarBehaviour.RegisterTrackerEventHandler(this);
 	}
 
 	public void OnInitialized() {
-		this.TriggerAutoFocus();
+		TriggerAutoFocus();
 	}
 	
 	public void TriggerAutoFocus() {
-		this.StartCoroutine(SetCameraFocusModeAuto());
+		StartCoroutine(SetCameraFocusModeAuto());
 	}
 	
 	public void RefreshFormat() {
@@ -36,49 +36,48 @@ public class CameraImage : MonoBehaviour, ITrackerEventHandler {
 	}
 
 	public void OnTrackablesUpdated() {
-		this.RegisterFormat();
+		RegisterFormat();
 	}
 
 	public ImageData GrabPixelData() {
 		ImageData data = new ImageData();
 
-		Image cameraImage = CameraDevice.Instance.GetCameraImage(this.PixelFormat);
+		Image cameraImage = CameraDevice.Instance.GetCameraImage(PixelFormat);
 		if (cameraImage == null) {
 			Debug.Log ("Image is null!");
 			return data;
 		}
-		Rect imageRect = new Rect(0.0f, 0.0f, (float)cameraImage.Width, (float)cameraImage.Height);
 		Texture2D texture = new Texture2D(cameraImage.Width, cameraImage.Height);
 		cameraImage.CopyToTexture(texture);
 		Destroy(texture);
 		data.ExtractPixels(cameraImage);
 
 		if (data.Valid) {
-			this.ImageWidth = (float)data.Width;
-			this.ImageHeight = (float)data.Height;
-			float num = (float)Screen.height * data.AspectRatio;
-			float num2 = (float)Screen.width / data.AspectRatio;
-			if (num > (float)Screen.width) {
-				this.ImageYScale = 1f;
-				this.ImageXScale = (float)Screen.width / num;
+			ImageWidth = data.Width;
+			ImageHeight = data.Height;
+			float widthAtScreenHeight = Screen.height * data.AspectRatio;
+			float heightAtScreenWidth = Screen.width / data.AspectRatio;
+			if (widthAtScreenHeight > Screen.width) {
+				ImageYScale = 1f;
+				ImageXScale = Screen.width / widthAtScreenHeight;
 				return data;
 			}
-			this.ImageXScale = 1f;
-			this.ImageYScale = (float)Screen.height / num2;
+			ImageXScale = 1f;
+			ImageYScale = Screen.height / heightAtScreenWidth;
 		}
 		return data;
 	}
 
 	public Vector3 AdjustPoint(Vector3 pnt) {
-		float num = 0.5f - pnt.x;
-		float num2 = 0.5f - pnt.y;
-		return new Vector3(0.5f - num * this.ImageXScale, 0.5f - num2 * this.ImageYScale, pnt.z);
+		float offsetX = 0.5f - pnt.x;
+		float offsetY = 0.5f - pnt.y;
+		return new Vector3(0.5f - offsetX * ImageXScale, 0.5f - offsetY * ImageYScale, pnt.z);
 	}
 
 	public void RegisterFormat() {
 		if (!m_FormatRegistered) {
-			CameraDevice.Instance.SetFrameFormat(this.PixelFormat, false);
-			if (CameraDevice.Instance.SetFrameFormat(this.PixelFormat, true)) {
+			CameraDevice.Instance.SetFrameFormat(PixelFormat, false);
+			if (CameraDevice.Instance.SetFrameFormat(PixelFormat, true)) {
 				m_FormatRegistered = true;
 			}
 		}
