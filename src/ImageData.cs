@@ -8,7 +8,7 @@ public class ImageData {
 	public int Width { get; private set; }
 	public int Height { get; private set; }
 	public bool Valid { get; private set; }
-	public float AspectRatio { get { return (float)Width / (float)Height; } }
+	public float AspectRatio { get { return (float)Width / Height; } }
 
 	private byte[] m_Pixels;
 	private int m_Step;

@@ -98,7 +98,7 @@ public class MyTestClick: MonoBehaviour {
 	public void SWOnClick()
 	{
 		if (this.name=="Change") {
-			AudioSource audioss = (AudioSource)GameObject.Find("Main Camera").GetComponent<AudioSource>();
+			AudioSource audioss = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 			audioss.clip = (AudioClip)Resources.Load("Button20");
 			audioss.Play (); 
 			// DEFAULT counts as the back camera, so the first switch from an unset direction goes
@@ -128,7 +128,7 @@ public class MyTestClick: MonoBehaviour {
 
 			// Setting 2 stops Update from turning Back on again while the capture runs.
 			MyGlos.backkongzhi=2;
-			AudioSource audiosss = (AudioSource)GameObject.Find("Main Camera").GetComponent<AudioSource>();
+			AudioSource audiosss = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 			audiosss.clip = (AudioClip)Resources.Load ("photo");
 			audiosss.Play ();
 
@@ -151,7 +151,7 @@ public class MyTestClick: MonoBehaviour {
 			// The photo overlay is hidden before saving and shown again 0.25 s later by
 			// myPhotoSeve, so the saved image shows no buttons.
 			MyGlos.backkongzhi = 2;
-			AudioSource audioss = (AudioSource)GameObject.Find("Main Camera").GetComponent<AudioSource>();
+			AudioSource audioss = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 			audioss.clip = (AudioClip)Resources.Load("Button20");
 			audioss.Play (); 
 			for (int i =0;i<Sence02Photo.Length;i++)
@@ -176,7 +176,7 @@ public class MyTestClick: MonoBehaviour {
 				Sence02Photo[i].SetActive(false);
 			}
 			
-			AudioSource audioss = (AudioSource)GameObject.Find("Main Camera").GetComponent<AudioSource>();
+			AudioSource audioss = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 			audioss.clip = (AudioClip)Resources.Load ("Button20");
 			audioss.Play (); 
 
@@ -191,7 +191,7 @@ public class MyTestClick: MonoBehaviour {
 
 		}else if(this.name=="ShareTexture"){
 
-			AudioSource audioss = (AudioSource)GameObject.Find("Main Camera").GetComponent<AudioSource>();
+			AudioSource audioss = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 			audioss.clip = (AudioClip)Resources.Load ("Button20");
 			audioss.Play (); 
 			
@@ -204,7 +204,7 @@ public class MyTestClick: MonoBehaviour {
 			content ["title"] = "绘声绘色";
 			content ["description"] = "test description";
 			content ["url"] = "http://www.studio.example/";  //地址
-			content ["type"] = Convert.ToString (((int) ContentType.Image));  //分享的内容类型
+			content ["type"] = Convert.ToString ((int) ContentType.Image);  //分享的内容类型
 			content ["siteUrl"] = "http://www.studio.example/";
 			content ["site"] = "ShareSDK";
 			content ["musicUrl"] = "http://mp3.mwap8.com/destdir/Music/2009/20090601/ZuiXuanMinZuFeng20090601119.mp3";

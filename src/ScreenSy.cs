@@ -23,7 +23,7 @@ public class ScreenSy : MonoBehaviour {
 		var cam = GetComponent<Camera>();  
 		// 720/640 = 1.125 widens the field of view by that factor; screens at or below the 3:2
 		// height ratio keep it unchanged.
-		float num = Convert.ToSingle((float)targetHeight/(float)640);
-		cam.fieldOfView = cam.fieldOfView *num;
+		float scale = (float)targetHeight / h;
+		cam.fieldOfView = cam.fieldOfView * scale;
 	}
 }
